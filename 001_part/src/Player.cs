@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class Player : MonoBehaviour {
+	public bool CanControl = true;
+
+	void Awake () {
+		// The GameManager comes over from the menu, so the player hands itself to it.
+		ManagerBase<GameManager>.Instance.Player = this;
+	}
+}

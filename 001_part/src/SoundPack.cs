@@ -1,0 +1,6 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class SoundPack : ScriptableObject {
+	public List<Sound> Sounds = new List<Sound>();
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class TripleEvent : EventBase {
+	public GameObject HideSection;
+	public string PickupMessage;
+}
