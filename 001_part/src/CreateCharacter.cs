@@ -24,15 +24,15 @@ public class CreateCharacter : MonoBehaviour {
 		male = b_male;
 		if (!male)
 		{
-			// Greys the beard and moustache labels to 0.2 alpha for female characters; the Biyik
-			// colour is copied from SakalText's RGB.
+			// Greys the beard and moustache labels to 0.2 alpha for female characters; each keeps
+			// its own RGB.
 			GameObject.Find("SakalText").GetComponent<Text>().color = new Color(GameObject.Find("SakalText").GetComponent<Text>().color.r,GameObject.Find("SakalText").GetComponent<Text>().color.g,GameObject.Find("SakalText").GetComponent<Text>().color.b,0.2f);
-			GameObject.Find("BiyikText").GetComponent<Text>().color = new Color(GameObject.Find("SakalText").GetComponent<Text>().color.r,GameObject.Find("SakalText").GetComponent<Text>().color.g,GameObject.Find("SakalText").GetComponent<Text>().color.b,0.2f);
+			GameObject.Find("BiyikText").GetComponent<Text>().color = new Color(GameObject.Find("BiyikText").GetComponent<Text>().color.r,GameObject.Find("BiyikText").GetComponent<Text>().color.g,GameObject.Find("BiyikText").GetComponent<Text>().color.b,0.2f);
 		}
 		else
 		{
 			GameObject.Find("SakalText").GetComponent<Text>().color = new Color(GameObject.Find("SakalText").GetComponent<Text>().color.r,GameObject.Find("SakalText").GetComponent<Text>().color.g,GameObject.Find("SakalText").GetComponent<Text>().color.b, 1f);
-			GameObject.Find("BiyikText").GetComponent<Text>().color = new Color(GameObject.Find("SakalText").GetComponent<Text>().color.r,GameObject.Find("SakalText").GetComponent<Text>().color.g,GameObject.Find("SakalText").GetComponent<Text>().color.b, 1f);
+			GameObject.Find("BiyikText").GetComponent<Text>().color = new Color(GameObject.Find("BiyikText").GetComponent<Text>().color.r,GameObject.Find("BiyikText").GetComponent<Text>().color.g,GameObject.Find("BiyikText").GetComponent<Text>().color.b, 1f);
 		}
 		// Called with 0 so each part is re-clamped and redrawn for the new gender without moving
 		// the index.
@@ -42,11 +42,7 @@ public class CreateCharacter : MonoBehaviour {
 		ChangeHair (0);
 	}
 
-	/// <summary>
-	/// Despite the names, this method cycles beards on beardBase, and ChangeBeard cycles beardsTop
-	/// on beardTop.
-	/// </summary>
-	public void ChangeBeardTop(int num)
+	public void ChangeBeard(int num)
 	{
 		if (male)
 		{
@@ -69,7 +65,7 @@ public class CreateCharacter : MonoBehaviour {
 
 	}
 
-	public void ChangeBeard(int num)
+	public void ChangeBeardTop(int num)
 	{
 		if (male)
 		{

@@ -11,9 +11,9 @@ public class HourToGame : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // This is all integer math. With the defaults, 48*3600 = 172800, /900 = 192, /60 = 3, so
-        // the clock advances 3 game seconds per real second.
-        TimePerSecond = StartHour * 60 * 60 / ConvertedSecond / 60;
+        // This is floating-point math. With the defaults, 48*3600 = 172800, /900 = 192, /60 = 3.2,
+        // so the clock advances 3.2 game seconds per real second.
+        TimePerSecond = StartHour * 60f * 60 / ConvertedSecond / 60;
     }
 
     // Update is called once per frame
@@ -22,8 +22,8 @@ public class HourToGame : MonoBehaviour
 
         CurrentTime += TimePerSecond * Time.deltaTime;
         // Hours are never wrapped, so the clock keeps counting past 24.
-        CurrentClock = System.String.Format("{0:00}:{1:00}:{2:00}", (CurrentTime / 3600),
-                                                                                (CurrentTime / 60) % 60,
-                                                                                CurrentTime % 60);
+        CurrentClock = System.String.Format("{0:00}:{1:00}:{2:00}", (int)(CurrentTime / 3600),
+                                                                                (int)(CurrentTime / 60) % 60,
+                                                                                (int)CurrentTime % 60);
     }
 }
