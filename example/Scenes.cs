@@ -34,9 +34,9 @@ public static class Scenes {
 		return go;
 	}
 
-	static List<Sprite> Sprites(string name, int count)
+	static List<Sprite> Sprites(string name)
 	{
-		return Enumerable.Range(1, count).Select(i => new Sprite { name = name + i }).ToList();
+		return Enumerable.Range(1, 3).Select(i => new Sprite { name = name + i }).ToList();
 	}
 
 	static void MenuScene()
@@ -72,16 +72,12 @@ public static class Scenes {
 		character.beardTop = Make("SakalTop", panel, typeof(Image));
 		Make("SakalText", panel, typeof(Text)).GetComponent<Text>().color = new Color(1, 0.8f, 0, 1);
 		Make("BiyikText", panel, typeof(Text)).GetComponent<Text>().color = new Color(0, 0.5f, 1, 1);
-		character.maleSkins = Sprites("MaleSkin", 3);
-		character.femaleSkins = Sprites("FemaleSkin", 3);
-		character.maleHairs = Sprites("MaleHair", 3);
-		character.femaleHairs = Sprites("FemaleHair", 3);
-		character.beards = Sprites("Beard", 3);
-		character.beardsTop = Sprites("Moustache", 3);
-		character.playerBase.GetComponent<Image>().sprite = character.maleSkins[0];
-		character.hairBase.GetComponent<Image>().sprite = character.maleHairs[0];
-		character.beardBase.GetComponent<Image>().sprite = character.beards[0];
-		character.beardTop.GetComponent<Image>().sprite = character.beardsTop[0];
+		character.playerBase.GetComponent<Image>().sprite = (character.maleSkins = Sprites("MaleSkin"))[0];
+		character.hairBase.GetComponent<Image>().sprite = (character.maleHairs = Sprites("MaleHair"))[0];
+		character.beardBase.GetComponent<Image>().sprite = (character.beards = Sprites("Beard"))[0];
+		character.beardTop.GetComponent<Image>().sprite = (character.beardsTop = Sprites("Moustache"))[0];
+		character.femaleSkins = Sprites("FemaleSkin");
+		character.femaleHairs = Sprites("FemaleHair");
 
 		for (int i = 1; i <= 3; i++)
 		{
@@ -154,13 +150,14 @@ public static class Scenes {
 		figure.animIndex = 2;
 		figure.speedFactor = 1.5f;
 
-		EventBase[] events = { Make("Event", null, typeof(EventBase)).GetComponent<EventBase>(), Make("TripleEvent", null, typeof(TripleEvent)).GetComponent<EventBase>(), Make("GuitarEvent", null, typeof(GuitarEvent)).GetComponent<EventBase>() };
+		Type[] events = { typeof(EventBase), typeof(TripleEvent), typeof(GuitarEvent) };
 		string[] titles = { "Kahve molası", "Üç nesne", "Gitar" };
 		for (int i = 0; i < events.Length; i++)
 		{
-			events[i].Title = titles[i];
-			events[i].Content = titles[i] + " görevi";
-			events[i].EventTime = 5 + i;
+			EventBase gameEvent = Make(events[i].Name, null, events[i]).GetComponent<EventBase>();
+			gameEvent.Title = titles[i];
+			gameEvent.Content = titles[i] + " görevi";
+			gameEvent.EventTime = 5 + i;
 		}
 	}
 }

@@ -21,13 +21,13 @@ namespace UnityEngine {
 		internal static double time;
 		internal static Texture2D cursor, shownCursor;
 		internal static string level;
+		internal static HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
+		internal static bool mouseDown;
 		static GameObject hovered;
-		static HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
-		static bool mouseDown;
 
 		/// <summary>The scene builders by scene name, called when a level loads.</summary>
 		public static Dictionary<string, Action> Scenes = new Dictionary<string, Action>();
-		/// <summary>The input of the coming frames: keys held, left button held, mouse position; Press and PressMouse also make the next frame see the key or button go down.</summary>
+		/// <summary>The input of the coming frames; Press and PressMouse make the next frame see a key or the left button go down.</summary>
 		public static HashSet<KeyCode> Keys = new HashSet<KeyCode>();
 		public static bool Mouse;
 		public static Vector3 MousePosition;
@@ -40,14 +40,6 @@ namespace UnityEngine {
 
 		public static void PressMouse() {
 			Mouse = mouseDown = true;
-		}
-
-		internal static bool KeyDown(KeyCode key) {
-			return keysDown.Contains(key);
-		}
-
-		internal static bool MouseDown {
-			get { return mouseDown; }
 		}
 
 		/// <summary>Destroys everything, kept objects too, builds the scene and runs its first frame.</summary>

@@ -20,7 +20,7 @@ namespace UnityEngine {
 		}
 
 		public static bool GetKeyDown(KeyCode key) {
-			return Host.KeyDown(key);
+			return Host.keysDown.Contains(key);
 		}
 
 		public static bool GetMouseButton(int button) {
@@ -28,7 +28,7 @@ namespace UnityEngine {
 		}
 
 		public static bool GetMouseButtonDown(int button) {
-			return button == 0 && Host.MouseDown;
+			return button == 0 && Host.mouseDown;
 		}
 	}
 

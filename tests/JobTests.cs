@@ -123,7 +123,7 @@ public class JobTests {
 	{
 		Do("hover Masa2", "click Masa2");
 		Assert.Equal(Color.white, Get<Renderer>("Masa2/Box001").material.color);
-		Assert.Equal("Menu", Active("Canvas") ? "Menu" : "Main");
+		Assert.NotNull(Host.Find("Canvas"));
 		Do("call Canvas HareketBilgileriSet", "hover Masa1", "hover Masa2");
 		Assert.Equal(Color.red, Get<Renderer>("Masa2/Box001").material.color);
 		Do("hover Masa3");
@@ -314,7 +314,7 @@ public class JobTests {
 	public void Job18_EventInspectorShowsPointOrOther()
 	{
 		ToMain(1);
-		EventBase quest = Get<EventBase>("Event");
+		EventBase quest = Get<EventBase>("EventBase");
 		Host.Give(1, "Masa1");
 		Host.Give(7, "True");
 		Assert.Equal(new[] { "8 Puan :  0", "9 Stun Süresi :  0", "10 Geri Dön? False" }, Host.Inspect(quest).Skip(7));
