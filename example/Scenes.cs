@@ -7,7 +7,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 public static class Scenes {
-	public const int TableLayer = 8;
+	const int TableLayer = 8;
 
 	/// <summary>Registers both scenes and creates the sound pack that SoundManager plays from.</summary>
 	public static void Register()
