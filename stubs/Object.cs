@@ -36,17 +36,18 @@ namespace UnityEngine {
 		}
 
 		public static T Instantiate<T>(T original) where T : Object {
-			GameObject copy = ((GameObject)(Object)original).Copy(null);
-			copy.name += "(Clone)";
-			Host.Wake(copy);
-			return (T)(Object)copy;
+			Transform from = ((GameObject)(Object)original).transform;
+			return Instantiate(original, from.position, from.rotation);
 		}
 
+		// The copy is placed before its Awake, as in Unity.
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object {
-			T copy = Instantiate(original);
-			((GameObject)(Object)copy).transform.position = position;
-			((GameObject)(Object)copy).transform.rotation = rotation;
-			return copy;
+			GameObject copy = ((GameObject)(Object)original).Copy(null);
+			copy.name += "(Clone)";
+			copy.transform.position = position;
+			copy.transform.rotation = rotation;
+			Host.Wake(copy);
+			return (T)(Object)copy;
 		}
 
 		public static T FindObjectOfType<T>() where T : Object {
