@@ -94,10 +94,6 @@ namespace UnityEngine {
 			get { return activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
 		}
 
-		public Renderer renderer {
-			get { return GetComponent<Renderer>(); }
-		}
-
 		public static GameObject Find(string name) {
 			return Host.Find(name, true);
 		}

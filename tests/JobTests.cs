@@ -175,6 +175,8 @@ public class JobTests {
 		Do("key Space", "wait 2", "key Space", "wait 0.1");
 		Assert.Null(Host.Find("PanelChat"));
 		Assert.True(ManagerBase<GameManager>.Instance.Player.CanControl);
+		Do("click Masa2", "wait 2");
+		Assert.Equal("Selam, ne yapıyorsunuz?", Get<Text>("SpeechPanel").text);
 	}
 
 	[Fact]

@@ -62,6 +62,8 @@ public class ChatManager : MonoBehaviour {
 	public void StartMap()
 	{
 		gameObjectName = gameObject.name;
+		index = 0;
+		KeyList.Clear();
 		isDone = true;
 	}
 

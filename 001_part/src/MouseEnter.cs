@@ -12,7 +12,7 @@ public class MouseEnter : MonoBehaviour {
 				if(i.gameObject.name == "Box001" )
 				{
 					// Only a direct child named Box001 is tinted.
-					i.gameObject.renderer.material.color = Color.red;
+					i.gameObject.GetComponent<Renderer>().material.color = Color.red;
 				}
 			}
 		}
@@ -26,7 +26,7 @@ public class MouseEnter : MonoBehaviour {
 			{
 				if(i.gameObject.name == "Box001" )
 				{
-					i.gameObject.renderer.material.color = Color.white;
+					i.gameObject.GetComponent<Renderer>().material.color = Color.white;
 				}
 			}
 		}

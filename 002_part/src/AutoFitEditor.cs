@@ -10,7 +10,7 @@ public class AutoFitEditor : MonoBehaviour {
     static void KoselerPapuca() {
 		
 		RectTransform trans = Selection.activeTransform as RectTransform;
-		RectTransform trans_parent = Selection.activeTransform.parent as RectTransform;
+		RectTransform trans_parent = trans == null ? null : trans.parent as RectTransform;
 		// Does nothing unless the selection is a RectTransform whose parent is also a
 		// RectTransform.
 		if (trans == null || trans_parent == null) {
