@@ -128,11 +128,11 @@ public class JobTests {
 		Assert.Equal(Color.red, Get<Renderer>("Masa2/Box001").material.color);
 		Do("hover Masa3");
 		Assert.Equal(Color.white, Get<Renderer>("Masa2/Box001").material.color);
-		GameManager manager = ManagerBase<GameManager>.Instance;
+		GameManager manager = GameManager.Instance;
 		Do("click Masa2");
 		Assert.Null(Host.Find("Canvas"));
 		Assert.NotNull(Host.Find("Masalar"));
-		Assert.Same(manager, ManagerBase<GameManager>.Instance);
+		Assert.Same(manager, GameManager.Instance);
 		Assert.Equal(2, manager.TableID);
 		Assert.Same(Get<Table>("Masa2"), manager.Table);
 	}
@@ -160,7 +160,7 @@ public class JobTests {
 		Assert.EndsWith("Sound: Pop at volume 1\nNasıl olmaz ?\n", output.ToString().Replace("\r", ""));
 		Assert.Equal("MaleSkin1", Get<Image>("Skin").sprite.name);
 		Assert.Equal("Jammer2", Get<Image>("TalkPeople2").sprite.name);
-		Assert.False(ManagerBase<GameManager>.Instance.Player.CanControl);
+		Assert.False(GameManager.Instance.Player.CanControl);
 		Assert.Null(Host.Find("MessageText"));
 		Do("wait 0.12");
 		Assert.Equal("Se", Get<Text>("SpeechPanel").text);
@@ -174,7 +174,7 @@ public class JobTests {
 		Assert.Equal("Kolay gelsin.", Get<Text>("SpeechPanel").text);
 		Do("key Space", "wait 2", "key Space", "wait 0.1");
 		Assert.Null(Host.Find("PanelChat"));
-		Assert.True(ManagerBase<GameManager>.Instance.Player.CanControl);
+		Assert.True(GameManager.Instance.Player.CanControl);
 		Do("click Masa2", "wait 2");
 		Assert.Equal("Selam, ne yapıyorsunuz?", Get<Text>("SpeechPanel").text);
 	}
@@ -195,7 +195,7 @@ public class JobTests {
 		Assert.Null(Host.Find("PanelChat"));
 		Do("wait " + shown.EventTime);
 		Assert.False(quest.HasMission);
-		Assert.False(ManagerBase<EventManager>.Instance.EventActive);
+		Assert.False(EventManager.Instance.EventActive);
 		Do("click Masa1");
 		Assert.NotNull(Host.Find("PanelChat"));
 	}
@@ -281,8 +281,8 @@ public class JobTests {
 	public void Job15_SoundManagerPlaysByName()
 	{
 		ToMain(1);
-		ManagerBase<SoundManager>.Instance.Play("Pikacu");
-		ManagerBase<SoundManager>.Instance.Play("Yok");
+		SoundManager.Instance.Play("Pikacu");
+		SoundManager.Instance.Play("Yok");
 		Assert.EndsWith("Sound: Pikacu at volume 1\n", output.ToString().Replace("\r", ""));
 	}
 
@@ -290,9 +290,9 @@ public class JobTests {
 	public void Job16_MessagesReplaceEachOther()
 	{
 		ToMain(1);
-		ManagerBase<MessageManager>.Instance.Error("Bir");
+		MessageManager.Instance.Error("Bir");
 		Do("wait 0.02");
-		ManagerBase<MessageManager>.Instance.Error("İki");
+		MessageManager.Instance.Error("İki");
 		Do("wait 0.02");
 		Assert.Equal("İki", Get<Text>("MessageText").text);
 		Assert.Single(UnityEngine.Object.FindObjectsOfType<Text>(), t => t.name == "MessageText");
@@ -347,7 +347,7 @@ public class JobTests {
 		Do("menu Managers/Create SoundPack");
 		SoundPack pack = Resources.LoadAll<SoundPack>("SoundPack").Single(p => p.name == "Yeni SoundPack");
 		pack.Sounds.Add(new Sound { name = "Yeni", clip = new AudioClip { name = "Yeni" }, volume = 1 });
-		ManagerBase<SoundManager>.Instance.Play("Yeni");
+		SoundManager.Instance.Play("Yeni");
 		pack.Sounds.Clear();
 		Assert.Contains("Sound: Yeni at volume 1", output.ToString());
 	}

@@ -38,7 +38,7 @@ public class ChatManager : MonoBehaviour {
 			if (value > ITalks.Count - 1) 
 			{
 				gameObjectName = gameObject.name;
-				ManagerBase<GameManager>.Instance.Player.CanControl = true;
+				GameManager.Instance.Player.CanControl = true;
 				Destroy(GameObject.FindWithTag("CanvasChat"));
 			} 
 			else 
@@ -69,11 +69,11 @@ public class ChatManager : MonoBehaviour {
 
 	public void IsClickedChild()
 	{	
-		if (ManagerBase<EventManager> .Instance.EventActive)
+		if (EventManager.Instance.EventActive)
 		{
 			return;
 		}
-		if (ManagerBase<GameManager> .Instance.Player.CanControl == false)
+		if (GameManager.Instance.Player.CanControl == false)
 		return;
 		
 		if (Input.GetMouseButtonDown (0)) 
@@ -87,10 +87,10 @@ public class ChatManager : MonoBehaviour {
 				{
 						// The distance is measured from the first child of the clicked object,
 						// which must have at least one child; the limit is 8 units.
-						if (Vector3.Distance (hit.transform.GetChild (0).position, ManagerBase<GameManager> .Instance.Player.transform.position) <= 8f)
+						if (Vector3.Distance (hit.transform.GetChild (0).position, GameManager.Instance.Player.transform.position) <= 8f)
 						{
-							ManagerBase<SoundManager> .Instance.Play ("Pop");
-							if (GetComponent<Table> () == ManagerBase<GameManager> .Instance.Table)
+							SoundManager.Instance.Play ("Pop");
+							if (GetComponent<Table> () == GameManager.Instance.Table)
 							{
 								if (butfirst)
 								{
@@ -102,7 +102,7 @@ public class ChatManager : MonoBehaviour {
 								{
 									// Later clicks on that table trigger a random event instead of
 									// opening a chat.
-									ManagerBase<EventManager> .Instance.RandomEvent ();
+									EventManager.Instance.RandomEvent ();
 									return;
 								}
 							}
@@ -113,7 +113,7 @@ public class ChatManager : MonoBehaviour {
 								{
 									Destroy(GameObject.FindWithTag("MessageCanvas"));
 								}
-							ManagerBase<GameManager>.Instance.Player.CanControl = false;
+							GameManager.Instance.Player.CanControl = false;
 							Instantiate(CanvasChatPanel, new Vector3 (0,0,0), transform.rotation);
 							// These lookups need the newly instantiated canvas to be present in
 							// the scene.
@@ -134,7 +134,7 @@ public class ChatManager : MonoBehaviour {
 						}
 						else
 						{
-							ManagerBase<MessageManager>.Instance.Error("Çok uzaktayım");
+							MessageManager.Instance.Error("Çok uzaktayım");
 						}
 				}
 			}
@@ -152,7 +152,7 @@ public class ChatManager : MonoBehaviour {
 				if (LineDone == true)
 				{
 					otherIndex++;
-					ManagerBase<SoundManager> .Instance.Play ("Pop");
+					SoundManager.Instance.Play ("Pop");
 					isDone = true;
 					Speech.text = "";
 					LineDone = false;
@@ -168,7 +168,7 @@ public class ChatManager : MonoBehaviour {
 				if(otherIndex == 2 ) 
 				{
 					Index += 1;
-					ManagerBase<SoundManager> .Instance.Play ("Pop");
+					SoundManager.Instance.Play ("Pop");
 					otherIndex = 0;
 				}
 				// Throws if Index is beyond either list, so TargetCharTalks needs at least as many

@@ -37,7 +37,7 @@ public class MouseEnter : MonoBehaviour {
 		{	
 			// The table ID is taken from the third piece of the name after splitting on 'a', so
 			// the name needs at least two 'a' characters, and that piece must be numeric.
-			ManagerBase<GameManager>.Instance.TableID = int.Parse(gameObject.name.Split('a')[2]); 
+			GameManager.Instance.TableID = int.Parse(gameObject.name.Split('a')[2]); 
 			Application.LoadLevel("Main");
 		}
 	}

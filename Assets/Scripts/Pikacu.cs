@@ -22,7 +22,7 @@ public class Pikacu : MonoBehaviour
         // After the third in-range click the sequence has started, so all further clicks are
         // ignored.
         if (pikaccued) return;
-        if (!ManagerBase<GameManager>.Instance.Player.CanControl) return;
+        if (!GameManager.Instance.Player.CanControl) return;
         if (Input.GetMouseButtonDown(0))
         {
             Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition);
@@ -35,18 +35,18 @@ public class Pikacu : MonoBehaviour
                 {
                     // The distance is measured from this object to the player. Beyond 8 units the
                     // click shows an error and does not count toward the click total.
-                    if (Vector3.Distance(hit.transform.position, ManagerBase<GameManager>.Instance.Player.transform.position) <= 8f)
+                    if (Vector3.Distance(hit.transform.position, GameManager.Instance.Player.transform.position) <= 8f)
                     {
                         // The first two in-range clicks play "Pika". The third plays "Pikacu" and
                         // starts the effect.
                         if (clickcount < 2)
                         {
-                            ManagerBase<SoundManager>.Instance.Play("Pika");
+                            SoundManager.Instance.Play("Pika");
                             clickcount = clickcount + 1;
                         }
                         else
                         {
-                            ManagerBase<SoundManager>.Instance.Play("Pikacu");
+                            SoundManager.Instance.Play("Pikacu");
 
 
                             StartCoroutine(Piikaaacuuu());
@@ -57,7 +57,7 @@ public class Pikacu : MonoBehaviour
                     }
                     else
                     {
-                        ManagerBase<MessageManager>.Instance.Error("Çok uzaktayım");
+                        MessageManager.Instance.Error("Çok uzaktayım");
                     }
                 }
             }

@@ -5,6 +5,6 @@ public class Player : MonoBehaviour {
 
 	void Awake () {
 		// The GameManager comes over from the menu, so the player hands itself to it.
-		ManagerBase<GameManager>.Instance.Player = this;
+		GameManager.Instance.Player = this;
 	}
 }

@@ -5,7 +5,7 @@ public class Table : MonoBehaviour {
 
 	void Awake () {
 		// The number is read from the name as MouseEnter reads it.
-		if (int.Parse(gameObject.name.Split('a')[2]) == ManagerBase<GameManager>.Instance.TableID)
-			ManagerBase<GameManager>.Instance.Table = this;
+		if (int.Parse(gameObject.name.Split('a')[2]) == GameManager.Instance.TableID)
+			GameManager.Instance.Table = this;
 	}
 }
