@@ -16,7 +16,7 @@ public class ChatManagerEditor : Editor {
 		// Loops over TargetCharTalks' count, so ITalks must be at least as long as
 		// TargetCharTalks.
 		for (int i = 0; i < cm.TargetCharTalks.Count; i++) {
-			GUILayout.Box( string.Concat("Konuşma #",i));
+			GUILayout.Box( "Konuşma #" + i);
 			GUILayout.Label("Kullanıcı Der");
 			cm.ITalks[i] = GUILayout.TextArea(cm.ITalks[i]);
 			GUILayout.Label("Yapay Zeka Cevaplar");

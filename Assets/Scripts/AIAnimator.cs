@@ -12,6 +12,6 @@ public class AIAnimator : MonoBehaviour {
 		// Requires an Animator on the same object; animIndex is passed as a float parameter.
 		animator = GetComponent<Animator>();
 		animator.speed = speedFactor;
-		animator.SetFloat("AnimNum", (float)animIndex);
+		animator.SetFloat("AnimNum", animIndex);
 	}
 }

@@ -73,12 +73,12 @@ public class Pikacu : MonoBehaviour
     {
         yield return new WaitForSeconds(0.5f);
 
-        var kesik = Instantiate(KesikElektrik, Vector3.zero, Quaternion.identity) as GameObject;
+        var kesik = Instantiate(KesikElektrik, Vector3.zero, Quaternion.identity);
         Destroy(kesik, 7.5f);
 
         yield return new WaitForSeconds(2.5f);
 
-        var hoca = Instantiate(HanliHoca, new Vector3(-2.91f, -3.77f, 14.12f), Quaternion.Euler(0f, 231f, -3f)) as GameObject;
+        var hoca = Instantiate(HanliHoca, new Vector3(-2.91f, -3.77f, 14.12f), Quaternion.Euler(0f, 231f, -3f));
 
         hoca.transform.localScale = new Vector3(2.5f, 2.5f, 2.5f);
         yield return new WaitForSeconds(5f);
