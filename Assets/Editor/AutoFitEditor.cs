@@ -30,7 +30,7 @@ public class AutoFitEditor : MonoBehaviour {
 		trans.anchorMin = new_anchor_min;
 		trans.anchorMax = new_anchor_max;
 		// Zeroing the offsets after moving the anchors keeps the rectangle in place.
-		trans.offsetMax = trans.offsetMin = new Vector2(0,0);
+		trans.offsetMax = trans.offsetMin = Vector2.zero;
     }
 
     // ctrl+2
@@ -40,7 +40,7 @@ public class AutoFitEditor : MonoBehaviour {
 		if (trans == null) {
 			return;
 		}
-		trans.offsetMax = trans.offsetMin = new Vector2(0,0);
+		trans.offsetMax = trans.offsetMin = Vector2.zero;
     }
 
 }

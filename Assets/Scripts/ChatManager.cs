@@ -114,7 +114,7 @@ public class ChatManager : MonoBehaviour {
 									Destroy(GameObject.FindWithTag("MessageCanvas"));
 								}
 							GameManager.Instance.Player.CanControl = false;
-							Instantiate(CanvasChatPanel, new Vector3 (0,0,0), transform.rotation);
+							Instantiate(CanvasChatPanel, Vector3.zero, transform.rotation);
 							// These lookups need the newly instantiated canvas to be present in
 							// the scene.
 							Speech  = GameObject.Find("SpeechPanel").GetComponent<Text>();	
@@ -125,9 +125,7 @@ public class ChatManager : MonoBehaviour {
 							GameObject.Find("Hair").GetComponent<Image>().sprite = Sac;
 							GameObject.Find("Mustage").GetComponent<Image>().sprite = SakalTop;
 							
-							Image AvatarCharacter = TalkPeople.GetComponent<Image>();
-							Table TableTalker = hit.transform.GetComponent<Table>();
-							AvatarCharacter.sprite = TableTalker.JammerPhoto;
+							TalkPeople.GetComponent<Image>().sprite = hit.transform.GetComponent<Table>().JammerPhoto;
 							StartMap();
 							}	
 						
