@@ -9,7 +9,7 @@ using Xunit;
 // The stand-in's scene, input and time and the scripts' statics are shared by the whole process.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>One test a job of JOBS.md, run as the example runs it, from the menu.</summary>
+/// <summary>One test a job of the game and the editor, run as the example runs it, from the menu.</summary>
 public class JobTests {
 	StringWriter output = new StringWriter();
 
@@ -45,7 +45,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job05_CameraMovesWithKeysAtItsSpeed()
+	public void CameraMovesWithKeysAtItsSpeed()
 	{
 		Do("call Canvas HareketBilgileriSet", "hold W 1", "hold D 0.5");
 		Vector3 position = Get<Transform>("Main Camera").position;
@@ -58,7 +58,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job01_MainMenuButtons()
+	public void MainMenuButtons()
 	{
 		Do("call Canvas CreditClick");
 		Assert.True(Active("CreditPanel"));
@@ -75,7 +75,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job02_MenuPanels()
+	public void MenuPanels()
 	{
 		Assert.Equal(new[] { false, false, false }, new[] { "GazihanPanel", "HareketBilgileri", "CharacterPanel" }.Select(Active));
 		Do("call Canvas StartClicked");
@@ -90,7 +90,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job03_CharacterCreationWrapsAndKeepsPicksByGender()
+	public void CharacterCreationWrapsAndKeepsPicksByGender()
 	{
 		Do("call Canvas StartClicked", "call Canvas ChangeSkin -1", "call Canvas ChangeHair 1");
 		Assert.Equal("MaleSkin3", Get<Image>("Player").sprite.name);
@@ -109,7 +109,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job04_ReadyKeepsTheSpritesForTheChat()
+	public void ReadyKeepsTheSpritesForTheChat()
 	{
 		Do("call Canvas StartClicked", "call Canvas ChangeSkin 1", "call Canvas Ready");
 		Assert.Equal("MaleSkin2", ChatManager.Player.name);
@@ -119,7 +119,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job06_TablePickTintsAndLoadsMain()
+	public void TablePickTintsAndLoadsMain()
 	{
 		Do("hover Masa2", "click Masa2");
 		Assert.Equal(Color.white, Get<Renderer>("Masa2/Box001").material.color);
@@ -138,7 +138,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job07_CursorFollowsButtonAndLayer()
+	public void CursorFollowsButtonAndLayer()
 	{
 		ToMain(1);
 		Do("hover Pikacu");
@@ -150,7 +150,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job08_ChatTypesLinesAndTakesTurns()
+	public void ChatTypesLinesAndTakesTurns()
 	{
 		Do("call Canvas StartClicked", "call Canvas Ready");
 		ToMain(1);
@@ -180,7 +180,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job09_OwnTableChatsOnceThenStartsEvents()
+	public void OwnTableChatsOnceThenStartsEvents()
 	{
 		ToMain(2);
 		Do("click Masa2", "wait 3");
@@ -201,7 +201,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job10_QuestCanvasShowsCountsDownAndToggles()
+	public void QuestCanvasShowsCountsDownAndToggles()
 	{
 		ToMain(1);
 		CanvasController quest = Get<CanvasController>("QuestCanvas");
@@ -221,7 +221,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job11_ClockShowsWholeGameTime()
+	public void ClockShowsWholeGameTime()
 	{
 		ToMain(1);
 		HourToGame clock = Get<HourToGame>("Clock");
@@ -234,7 +234,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job12_PikacuOnTheThirdClickInRange()
+	public void PikacuOnTheThirdClickInRange()
 	{
 		ToMain(1);
 		Do("click Pikacu", "click Pikacu", "click Pikacu", "wait 0.46");
@@ -260,7 +260,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job13_ElektrikShowsAfterTwoSeconds()
+	public void ElektrikShowsAfterTwoSeconds()
 	{
 		ToMain(1);
 		Do("wait 1.98");
@@ -270,7 +270,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job14_AnimatorGetsSpeedAndAnimNum()
+	public void AnimatorGetsSpeedAndAnimNum()
 	{
 		ToMain(1);
 		Assert.Equal(1.5f, Get<Animator>("Figure").speed);
@@ -278,7 +278,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job15_SoundManagerPlaysByName()
+	public void SoundManagerPlaysByName()
 	{
 		ToMain(1);
 		SoundManager.Instance.Play("Pikacu");
@@ -287,7 +287,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job16_MessagesReplaceEachOther()
+	public void MessagesReplaceEachOther()
 	{
 		ToMain(1);
 		MessageManager.Instance.Error("Bir");
@@ -299,7 +299,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job17_DialogueInspectorEditsAddsAndRemovesPairs()
+	public void DialogueInspectorEditsAddsAndRemovesPairs()
 	{
 		ToMain(1);
 		ChatManager talks = Get<ChatManager>("Masa1");
@@ -313,7 +313,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job18_EventInspectorShowsPointOrOther()
+	public void EventInspectorShowsPointOrOther()
 	{
 		ToMain(1);
 		EventBase quest = Get<EventBase>("EventBase");
@@ -330,7 +330,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job19_TripleAndGuitarInspectorsPutTheirFieldsFirst()
+	public void TripleAndGuitarInspectorsPutTheirFieldsFirst()
 	{
 		ToMain(1);
 		foreach (string name in new[] { "TripleEvent", "GuitarEvent" })
@@ -342,7 +342,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job20_CreatedSoundPackIsFoundBySoundManager()
+	public void CreatedSoundPackIsFoundBySoundManager()
 	{
 		Do("menu Managers/Create SoundPack");
 		SoundPack pack = Resources.LoadAll<SoundPack>("SoundPack").Single(p => p.name == "Yeni SoundPack");
@@ -353,7 +353,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void Job21_AnchorShortcutsKeepTheRectangle()
+	public void AnchorShortcutsKeepTheRectangle()
 	{
 		RectTransform logo = Get<RectTransform>("Logo");
 		Do("select Masa1", "menu %1", "menu %2");
